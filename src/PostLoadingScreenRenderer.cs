@@ -8,7 +8,7 @@ public sealed class PostLoadingScreenRenderer : PostProcessEffectRenderer<PostLo
         var sheet = context.propertySheets.Get(Shader.Find("Hidden/LoadingScreen"));
         // Without a texture the shader keeps its previous or default _Texture; the colour is
         // always set.
-        if (settings.texture != null)
+        if (settings.texture.value != null)
         {
             sheet.properties.SetTexture("_Texture", settings.texture);
         }
