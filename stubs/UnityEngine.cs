@@ -77,7 +77,6 @@ public class Component : Object
 
     public Transform transform { get { return gameObject.transform; } }
     public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-
     public T GetComponentInParent<T>() where T : Component { return GetComponent<T>(); }
     public bool CompareTag(string tag) { return gameObject.tag == tag; }
 }
