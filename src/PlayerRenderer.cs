@@ -58,7 +58,7 @@ public class PlayerRenderer : MonoBehaviour
     void OnMove(Vector2 input)
     {
         // Frozen players keep their facing, so input during a cutscene cannot flip the sprite.
-        if (!player.freezePlayer)
+        if (!player.freezePlayer && input.x != 0)
         {
             SetFlippped(input.x < 0);
         }

@@ -63,6 +63,7 @@ public class PlayerTransformation : MonoBehaviour
         seq.AppendCallback(() =>
         {
             player.freezePlayer = false;
+            rb.isKinematic = false;
         });
     }
 }

@@ -24,7 +24,6 @@ public class Tween
     bool unscaled;
     Ease ease;
 
-    // begin takes the start value; step gets the eased progress.
     internal Tween(Action begin, Action<float> step, float duration)
     {
         routine = Run(begin, step, duration);
