@@ -46,7 +46,7 @@ static class Program
             var player = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
             Vector2 at = player.transform.position;
             Console.WriteLine($"scene={Scenes.GetActiveScene().name} position=({at.x:0.##}, {at.y:0.##}) form={GameManager.instance.GetPlayerForm()} flipX={player.GetComponent<SpriteRenderer>().flipX}"
-                + $" frozen={player.freezePlayer} animator {string.Join(" ", player.GetComponent<Animator>().values)} progress={Shader.GetGlobalFloat("_LoadingScreenProgress"):0.##}"
+                + $" frozen={player.freezePlayer} kinematic={player.GetComponent<Rigidbody2D>().isKinematic} animator {string.Join(" ", player.GetComponent<Animator>().values)} progress={Shader.GetGlobalFloat("_LoadingScreenProgress"):0.##}"
                 + $" direction={Shader.GetGlobalFloat("_LoadingScreenDirection")} timeScale={Time.timeScale}");
         }
     }

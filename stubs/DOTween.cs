@@ -36,7 +36,6 @@ public class Tween
         return this;
     }
 
-    // true: unscaled time. UpdateType.Fixed: scaled, as the fixed step is the 0.02 s frame here.
     public Tween SetUpdate(object update)
     {
         unscaled = update is true;
