@@ -20,7 +20,7 @@ public class UpgradePlayer : MonoBehaviour
         // deactivates.
         GameObject obj = new GameObject("upgradeSFX");
         obj.transform.position = transform.position;
-        source = obj.AddComponent(typeof(AudioSource)) as AudioSource;
+        source = obj.AddComponent<AudioSource>();
     }
 
     void OnTriggerEnter2D(Collider2D col)
