@@ -18,7 +18,7 @@ public class PlayerRenderer : MonoBehaviour
 
     void OnEnable()
     {
-        player.setPlayerFlipped += SetFlippped;
+        player.setPlayerFlipped += SetFlipped;
         InputManager.onMove += OnMove;
 
         // Input may have arrived before this component was enabled, so the facing is synced to the
@@ -31,7 +31,7 @@ public class PlayerRenderer : MonoBehaviour
 
     void OnDisable()
     {
-        player.setPlayerFlipped -= SetFlippped;
+        player.setPlayerFlipped -= SetFlipped;
         InputManager.onMove -= OnMove;
     }
 
@@ -50,7 +50,7 @@ public class PlayerRenderer : MonoBehaviour
         }
     }
 
-    void SetFlippped(bool flipped)
+    void SetFlipped(bool flipped)
     {
         characterSprite.flipX = flipped;
     }
@@ -60,7 +60,7 @@ public class PlayerRenderer : MonoBehaviour
         // Frozen players keep their facing, so input during a cutscene cannot flip the sprite.
         if (!player.freezePlayer && input.x != 0)
         {
-            SetFlippped(input.x < 0);
+            SetFlipped(input.x < 0);
         }
     }
 }
