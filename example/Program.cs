@@ -25,7 +25,7 @@ static class Program
             }
             else if (words[0] == "wait" && float.TryParse(words[1], out float seconds))
             {
-                for (int frame = 0; frame < Math.Round(seconds / 0.02); frame++)
+                for (int frame = 0; frame < Math.Round(seconds / Time.unscaledDeltaTime); frame++)
                 {
                     Engine.Frame();
                 }
